@@ -1,0 +1,6 @@
+namespace PoeCn2En.Bean
+{
+    public class ExplicitModBean
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace PoeCn2En.Bean
+{
+    public class PassiveSkillBean
+    {
+        public String id;
+        public String hash;
+        public String name;
+    }
+}
