@@ -8,7 +8,7 @@ namespace POB2CNPOB.Util.Process
 {
     public class HttpProcess
     {
-        private static string url_getCharacters = "https://www.pathofexile.com/character-window/get-characters";
+        private static string url_getCharacters = Val.VerConfig.url_poe + "/character-window/get-characters";
 
     /**
          * 获取角色

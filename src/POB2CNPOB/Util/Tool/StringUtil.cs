@@ -2,7 +2,6 @@ using POB2CNPOB.Main;
 using POB2CNPOB.Util.Bean;
 using POB2CNPOB.Util.Process;
 using PoeCn2En.Bean;
-using PoeCn2En.Utility;
 using System;
 using System.Collections.Generic;
 using System.IO;

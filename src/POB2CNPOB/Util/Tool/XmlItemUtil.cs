@@ -1,5 +1,4 @@
 using POB2CNPOB.Util.Process;
-using PoeCn2En.Utility;
 using System;
 using System.Linq;
 
