@@ -25,8 +25,9 @@ namespace Tests
 
         public AppFixture()
         {
-            Url = "http://127.0.0.1:" + FreePort();
-            StubServer.Server.Start(int.Parse(Url.Split(':')[2]));
+            int port = FreePort();
+            Url = "http://127.0.0.1:" + port;
+            StubServer.Server.Start(port);
             Environment.SetEnvironmentVariable("POE_URL", Url);
             Environment.SetEnvironmentVariable("PASTEBIN_URL", Url);
         }
