@@ -176,10 +176,10 @@ namespace Tests
             Assert.EndsWith("+87 最大生命\r\nCorrupted", items[3]);
             Assert.Contains("{crafted}风暴烙印的伤害提高 40%\r\n{fractured}+42 最大能量护盾\r\n能量护盾提高 175%\r\n+11% 火焰抗性\r\n圣战者物品", items[4]);
             Assert.Contains("Dread Spark\r\n异色鞋 (火闪)\r\n", items[5]);
-            Assert.Contains("夏乌拉之眼\r\n玛瑙护身符\r\n工艺: false\r\n品质说明: 品质（属性词缀）\r\n品质: 20\r\n固定基底词缀: 1\r\n+16 全属性\r\n无法被晕眩", items[7]);
+            Assert.Contains("夏乌拉之眼\r\n玛瑙护身符\r\n工艺: false\r\n品质说明: 品质（属性词缀）\r\n品质: 20\r\n固定基底词缀: 1\r\n+16 全属性\r\n{crafted}Allocates Whispers of Doom\r\n无法被晕眩", items[7]);
             Assert.Contains("阿兹里的承诺\r\n紫晶药剂", items[13]);
             Assert.Contains("守望之眼\r\n三相珠宝", items[15]);
-            Assert.Equal("稀 有 度: 稀有\r\nAncient Oculus\r\n锐利之凝珠宝\r\n工艺: false\r\n固定基底词缀: 0\r\n+33 最大能量护盾\r\n+9% 所有元素抗性\r\n", items[11]);
+            Assert.Equal("稀 有 度: 稀有\r\nAncient Oculus\r\n锐利之凝珠宝\r\n工艺: false\r\n等级需求: 32\r\n固定基底词缀: 0\r\n+33 最大能量护盾\r\n+9% 所有元素抗性\r\n", items[11]);
 
             Func<string, string> slots = x => string.Join(" ", doc.SelectNodes(x).Cast<XmlElement>().Select(s => s.GetAttribute("name") + "=" + s.GetAttribute("itemId")));
             Assert.Equal("Weapon 1=1 Weapon 2=2 Body Armour=4 Helmet=5 Boots=6 Gloves=7 Amulet=8 Ring 1=9 Ring 2=10 Belt=11 Flask 1=12 Flask 2=13", slots("//Items/Slot"));

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Net;
 using System.Text;
 using System.Threading;
+using AlvaTro.Helper;
 using POB2CNPOB;
 using POB2CNPOB.Util.Bean;
 using POB2CNPOB.Util.Bean.DTO;
@@ -42,6 +43,22 @@ namespace Tests
             Assert.Equal("", ModUtil.EnMod2Cn("Unknown mod 5", Mods(), false));
         }
 
+        [Fact]
+        public void CnMod2EnReadsAnEntryWithPlusBackslashDot()
+        {
+            List<string> dic = new List<string> { @"[[{""type"":0,""SourString"":""#% increased maximum Life"",""regexString"":""\\d+\.\\d+% increased maximum Life"",""formatString"":""{0}% increased maximum Life""}],"
+                + @"[{""type"":0,""SourString"":""最大生命提高 #%"",""regexString"":""最大生命提高 \\d+(?:\\.\\d+)?%"",""formatString"":""最大生命提高 {0}%""}]]" };
+            Assert.Equal("1.5% increased maximum Life", ModUtil.CnMod2En("最大生命提高 1.5%", dic));
+        }
+
+        [Fact]
+        public void FormPostKeepsEveryCharacter()
+        {
+            string code = "国服 a&b=c+d";
+            HttpWebResponse response = HttpHelper.CreatePostHttpResponse(AppFixture.Url + "/api/api_post.php", new Dictionary<string, string> { { "api_paste_code", code } }, 10000, "", null);
+            Assert.Equal(code, PastebinUtil.url2Code(HttpHelper.GetResponseString(response)));
+        }
+
         [Theory]
         [InlineData("+(80-100) to maximum Energy Shield", "+(80-100) 最大能量护盾")]
         [InlineData("Adds (8-10) to (100-120) Lightning Damage to Spells", "法术附加 (8-10) - (100-120) 基础闪电伤害")]
@@ -55,6 +72,7 @@ namespace Tests
         [InlineData("{variant:1,2}{range:0.5}+(10-20) to Strength", "+(10-20) to Strength")]
         [InlineData("{tags:life}+50 to maximum Life", "+50 to maximum Life")]
         [InlineData("+50 to maximum Life", "+50 to maximum Life")]
+        [InlineData("{crafted}{variant:1}+50 to maximum Life", "+50 to maximum Life")]
         public void RemoveVariantStripsTags(string line, string expected)
         {
             Assert.Equal(expected, StringUtil.removeVariant(line));

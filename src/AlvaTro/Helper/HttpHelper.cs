@@ -6,6 +6,7 @@ using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.IO;
 using System.Drawing;
+using System.Web;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
@@ -23,7 +24,10 @@ namespace AlvaTro.Helper
             {
                 using (var buffer = WebRequest.Create(url).GetResponse().GetResponseStream())
                 {
-                    return Image.FromStream(buffer);
+                    // 图片要一直读它的流，所以先拷进内存流，内存流随图片留着
+                    MemoryStream memory = new MemoryStream();
+                    buffer.CopyTo(memory);
+                    return Image.FromStream(memory);
                 }
             }
             catch (Exception ) { 
@@ -48,12 +52,12 @@ namespace AlvaTro.Helper
                 try
                 {
                     ServicePointManager.ServerCertificateValidationCallback = CheckValidationResult;
-                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls12;
+                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls12;
                     request = WebRequest.Create(url) as HttpWebRequest;
                 }
                 catch (Exception)
                 {
-                    request = WebRequest.Create(url.Replace("https:", "http:")) as HttpWebRequest;
+                    request = WebRequest.Create(url) as HttpWebRequest;
                 }
             }
             else
@@ -73,8 +77,13 @@ namespace AlvaTro.Helper
             {
                 return request.GetResponse() as HttpWebResponse;
             }
-            catch
+            catch (Exception e)
             {
+                WebException we = e as WebException;
+                if (we != null && we.Response != null)
+                {
+                    we.Response.Close();
+                }
                 return null;
             }
         }
@@ -100,12 +109,12 @@ namespace AlvaTro.Helper
                 try
                 {
                     ServicePointManager.ServerCertificateValidationCallback = CheckValidationResult;
-                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls12;
+                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls12;
                     request = WebRequest.Create(url) as HttpWebRequest;
                 }
                 catch (Exception)
                 {
-                    request = WebRequest.Create(url.Replace("https:", "http:")) as HttpWebRequest;
+                    request = WebRequest.Create(url) as HttpWebRequest;
                 }
             }
             else
@@ -114,6 +123,7 @@ namespace AlvaTro.Helper
             }
             request.Method = "POST";
             request.ContentType = "application/x-www-form-urlencoded";
+            request.Timeout = timeout;
 
             if (cookies != null)
             {
@@ -129,15 +139,15 @@ namespace AlvaTro.Helper
                 {
                     if (j > 0)
                     {
-                        buffer.AppendFormat("&{0}={1}", key, parameters[key]);
+                        buffer.AppendFormat("&{0}={1}", key, HttpUtility.UrlEncode(parameters[key]));
                     }
                     else
                     {
-                        buffer.AppendFormat("{0}={1}", key, parameters[key]);
+                        buffer.AppendFormat("{0}={1}", key, HttpUtility.UrlEncode(parameters[key]));
                         j++;
                     }
                 }
-                byte[] data = Encoding.ASCII.GetBytes(buffer.ToString());
+                byte[] data = Encoding.UTF8.GetBytes(buffer.ToString());
                 using (Stream stream = request.GetRequestStream())
                 {
                     stream.Write(data, 0, data.Length);
@@ -165,13 +175,13 @@ namespace AlvaTro.Helper
                 try
                 {
                     ServicePointManager.ServerCertificateValidationCallback = CheckValidationResult;
-                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls |
+                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls |
                                                            SecurityProtocolType.Tls12;
                     request = WebRequest.Create(url) as HttpWebRequest;
                 }
                 catch (Exception)
                 {
-                    request = WebRequest.Create(url.Replace("https:", "http:")) as HttpWebRequest;
+                    request = WebRequest.Create(url) as HttpWebRequest;
                 }
             }
             else
@@ -179,7 +189,8 @@ namespace AlvaTro.Helper
                 request = WebRequest.Create(url) as HttpWebRequest;
             }
             request.Method = "POST";
-            request.ContentType = "application/x-www-form-urlencoded";
+            request.ContentType = "application/json";
+            request.Timeout = timeout;
             if (cookies != null)
             {
                 request.CookieContainer = new CookieContainer();
@@ -205,6 +216,7 @@ namespace AlvaTro.Helper
                 if (response != null)
                 {
                     Console.WriteLine("code="+(int)response.StatusCode);
+                    response.Close();
                 }
             }
             return null;

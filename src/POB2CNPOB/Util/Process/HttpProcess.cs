@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Net;
+using System.Web;
 using AlvaTro;
 using AlvaTro.Helper;
 
@@ -22,8 +23,8 @@ namespace POB2CNPOB.Util.Process
         Val.VerConfig.CallBackDataDelegate cbd = getCharactersBean.cbd;
             try
             {
-                // 5-second timeout. The account name is appended to the query without encoding.
-                HttpWebResponse response = HttpHelper.CreateGetHttpResponse(url_getCharacters + "?accountName=" + getCharactersBean.account,5000, "", null);
+                // 5-second timeout. The account name is URL-encoded into the query.
+                HttpWebResponse response = HttpHelper.CreateGetHttpResponse(url_getCharacters + "?accountName=" + HttpUtility.UrlEncode(getCharactersBean.account),5000, "", null);
                 if (response == null)
                 {
                     // A null response means the request failed. The message gives the likely

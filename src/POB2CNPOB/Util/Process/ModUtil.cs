@@ -233,7 +233,7 @@ namespace POB2CNPOB.Util.Process
             {
                 if(modsjsonlist != null)
                 {
-                    JArray jsonObj = JArray.Parse(modsjsonlist[i]);
+                    JArray jsonObj = JArray.Parse(modsjsonlist[i].Replace("+\\.", "+\\\\."));
                     if (jsonObj == null || jsonObj.Count <= 1)
                     {
                         continue;
@@ -360,7 +360,7 @@ namespace POB2CNPOB.Util.Process
                     }
                     catch (Exception)
                     {
-
+                        Console.WriteLine("cnenmods=" + modsjsonlist[i]);
                     }
 
                 }

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Net;
-using System.Web;
 using AlvaTro.Helper;
 using POB2CNPOB.Util.Val;
 
@@ -31,7 +30,7 @@ namespace POB2CNPOB.Util.Process
             {
                 {"api_dev_key", VerConfig.pastebin_key },
                 {"api_option", "paste" },
-                {"api_paste_code", HttpUtility.UrlEncode(code) }
+                {"api_paste_code", code }
             };
             HttpWebResponse response = HttpHelper.CreatePostHttpResponse(VerConfig.url_pastebin + "/api/api_post.php", parameters, 10000, "", null);
             return HttpHelper.GetResponseString(response).Trim() + "?pob=cn";

@@ -42,33 +42,31 @@ namespace POB2CNPOB.Util.Tool
 
         /// <summary>
         /// Strips leading {variant:..}, {range:..} and {tags:..} prefixes by cutting after the
-        /// first "}", then recurses while any such tag remains. Order matters: a variant prefix is
-        /// cut before range, range before tags.
+        /// tag's own "}", then recurses while any such tag remains. Order matters: a variant prefix
+        /// is cut before range, range before tags.
         /// </summary>
         public static string removeVariant(string str)
         {
-            if (str.Contains("{variant:") && str.Contains("}")
-                    && str.IndexOf("}") >= str.IndexOf("{variant:"))
+            string before = str;
+            if (str.Contains("{variant:") && str.IndexOf("}", str.IndexOf("{variant:")) >= 0)
             {
-                // Everything up to and including the first "}" is dropped, so text before the tag
+                // Everything up to and including the tag's "}" is dropped, so text before the tag
                 // is lost too.
-                str = str.Substring(str.IndexOf("}") + 1);
+                str = str.Substring(str.IndexOf("}", str.IndexOf("{variant:")) + 1);
             }
 
-            if (str.Contains("{range:") && str.Contains("}")
-                    && str.IndexOf("}") >= str.IndexOf("{range:"))
+            if (str.Contains("{range:") && str.IndexOf("}", str.IndexOf("{range:")) >= 0)
             {
-                str = str.Substring(str.IndexOf("}") + 1);
+                str = str.Substring(str.IndexOf("}", str.IndexOf("{range:")) + 1);
             }
-            if (str.Contains("{tags:") && str.Contains("}")
-                    && str.IndexOf("}") >= str.IndexOf("{tags:"))
+            if (str.Contains("{tags:") && str.IndexOf("}", str.IndexOf("{tags:")) >= 0)
             {
-                str = str.Substring(str.IndexOf("}") + 1);
+                str = str.Substring(str.IndexOf("}", str.IndexOf("{tags:")) + 1);
             }
 
-            // Recursion stops only when no "}" remains or none of the three tag openers is
-            // present.
-            if (str.Contains("}")
+            // Recursion stops when this pass cut nothing, no "}" remains or none of the three tag
+            // openers is present.
+            if (!str.Equals(before) && str.Contains("}")
                     && (str.Contains("{tags:") || str.Contains("{range:") || str.Contains("{variant:")))
             {
                 return removeVariant(str);
@@ -501,9 +499,9 @@ namespace POB2CNPOB.Util.Tool
         private static bool IsHanZi(string ch)
         {
 
-            // Relies on the system ANSI code page: under a double-byte code page such as GBK, any
-            // non-ASCII double-byte character counts, not only Chinese.
-            if (Encoding.Default.GetBytes(ch).Length == 2)//是汉字  
+            // A character in the CJK Unified Ideographs block counts as Chinese, whatever the
+            // system code page.
+            if (Regex.IsMatch(ch, @"[\u4e00-\u9fa5]"))//是汉字  
             {
                 return true;
             }

@@ -22,7 +22,7 @@ namespace POB2CNPOB.Util.Tool
             // Inflates the decoded bytes; the result is the build's XML text.
             byte[] unGzipByte = deCompressBytes(baseByte);
 
-            string str = System.Text.Encoding.Default.GetString(unGzipByte);
+            string str = System.Text.Encoding.UTF8.GetString(unGzipByte);
             // Writes to the process's current working directory, overwriting any earlier file of
             // that name.
             System.IO.File.WriteAllText("./zlib测试.xml", str);
