@@ -153,7 +153,6 @@ namespace AlvaTro.Helper
                     stream.Write(data, 0, data.Length);
                 }
             }
-            String[] contenttypes= request.Headers.GetValues("Content-Type");
             return request.GetResponse() as HttpWebResponse;
         }
         /// <summary>

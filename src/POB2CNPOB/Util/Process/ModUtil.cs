@@ -80,9 +80,9 @@ namespace POB2CNPOB.Util.Process
                 {
                     DicBean frist = SettingObj[0][0];
                     DicBean second = SettingObj[1][0];
-                    if(frist.regexString.ToString().ToLower().Equals(mod.ToLower()))
+                    if(frist.regexString.ToLower().Equals(mod.ToLower()))
                     {
-                        return second.formatString.ToString();
+                        return second.formatString;
                     }
                     else
                     {
@@ -248,8 +248,8 @@ namespace POB2CNPOB.Util.Process
                     {
                         string regString = regElegant[j].ToString();
                         string eleString = fomateEleGant[j].ToString();
-                        ModBean regJson = (ModBean)JsonPra.Str2ModBean(regString);
-                        ModBean eleJson = (ModBean)JsonPra.Str2ModBean(eleString);
+                        ModBean regJson = JsonPra.Str2ModBean(regString);
+                        ModBean eleJson = JsonPra.Str2ModBean(eleString);
                         if (StringUtil.isValModBean(regJson, cnmod))
                         {
                             ret = eleJson.formatString;
@@ -314,8 +314,8 @@ namespace POB2CNPOB.Util.Process
                         {
                             string regString = regElegant[j].ToString();
                             string eleString = fomateEleGant[j].ToString();
-                            ModBean regJson = (ModBean)JsonPra.Str2ModBean(regString);
-                            ModBean eleJson = (ModBean)JsonPra.Str2ModBean(eleString);
+                            ModBean regJson = JsonPra.Str2ModBean(regString);
+                            ModBean eleJson = JsonPra.Str2ModBean(eleString);
 
                             bool flag = true;
                             // For jewels, flasks and jewellery, formats beginning with the local

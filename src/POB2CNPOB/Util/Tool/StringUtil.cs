@@ -34,7 +34,7 @@ namespace POB2CNPOB.Util.Tool
             if (str.Contains(substring))
             {
                 string replaceStr = str.Replace(substring, "");
-                count = (int)((str.Length - replaceStr.Length) / substring.Length);
+                count = (str.Length - replaceStr.Length) / substring.Length;
             }
             return count;
         }

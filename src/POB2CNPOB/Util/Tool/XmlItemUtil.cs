@@ -124,9 +124,9 @@ namespace POB2CNPOB.Util.Tool
                         afterline = StringUtil.removeVariant(afterline);
 
                         string zhstr = "";
-                        if (afterline.ToString().Trim().Contains("Added Small Passive Skills grant: "))
+                        if (afterline.Trim().Contains("Added Small Passive Skills grant: "))
                         {
-                            string enPassive = afterline.ToString().Trim();
+                            string enPassive = afterline.Trim();
                             // Cluster jewel grant lines: only the text after the prefix is
                             // translated and the Chinese prefix is prepended.
                             enPassive = enPassive.Substring(enPassive.IndexOf("Added Small Passive Skills grant: ") + "Added Small Passive Skills grant: ".Length);
@@ -152,9 +152,9 @@ namespace POB2CNPOB.Util.Tool
                         afterline = StringUtil.removeVariant(afterline);
 
                         string zhstr = "";
-                        if (afterline.ToString().Trim().Contains("Added Small Passive Skills grant: "))
+                        if (afterline.Trim().Contains("Added Small Passive Skills grant: "))
                         {
-                            string enPassive = afterline.ToString().Trim();
+                            string enPassive = afterline.Trim();
                             enPassive = enPassive.Substring(enPassive.IndexOf("Added Small Passive Skills grant: ") + "Added Small Passive Skills grant: ".Length);
                             zhstr = zhstr + "增加的小天赋获得："
                                     + ModUtil.EnMod2Cn(enPassive, Form1.mMods, true);
