@@ -24,13 +24,13 @@ namespace POB2CNPOB.Util.Process
         /// </summary>
         public static string en2cnContainItem(string mod, List<string> enandcn, bool retsour)
         {
-            foreach (string SettingObj in enandcn)
+            foreach (string entry in enandcn)
             {
-                if (SettingObj == null)
+                if (entry == null)
                 {
                     continue;
                 }
-                JArray jsonObj = JArray.Parse(SettingObj);
+                JArray jsonObj = JArray.Parse(entry);
                 if (jsonObj == null)
                 {
                     continue;
@@ -74,12 +74,12 @@ namespace POB2CNPOB.Util.Process
         /// </summary>
         public static string en2cnEqModsV2(string mod, List <List<List<DicBean>>> dicList, bool retsour)
         {
-            foreach (List<List<DicBean>> SettingObj in dicList)
+            foreach (List<List<DicBean>> entry in dicList)
             {
-                if (SettingObj.Count > 1)
+                if (entry.Count > 1)
                 {
-                    DicBean frist = SettingObj[0][0];
-                    DicBean second = SettingObj[1][0];
+                    DicBean frist = entry[0][0];
+                    DicBean second = entry[1][0];
                     if(frist.regexString.ToLower().Equals(mod.ToLower()))
                     {
                         return second.formatString;
@@ -91,7 +91,7 @@ namespace POB2CNPOB.Util.Process
                 }
                 else
                 {
-                    Console.WriteLine("字典错误：" + JsonConvert.SerializeObject(SettingObj));
+                    Console.WriteLine("字典错误：" + JsonConvert.SerializeObject(entry));
                 }
 
             }
@@ -111,9 +111,9 @@ namespace POB2CNPOB.Util.Process
         /// </summary>
         public static string en2cnEqMods(string mod, List<string> enandcn, bool retsour)
         {
-            foreach (string SettingObj in enandcn)
+            foreach (string entry in enandcn)
             {
-                if (SettingObj == null || SettingObj.Trim().Length <= 0)
+                if (entry == null || entry.Trim().Length <= 0)
                 {
                     continue;
                 }
@@ -121,7 +121,7 @@ namespace POB2CNPOB.Util.Process
                 {
                     // Doubles the backslash in "+\." so that the JSON parser reads it as a literal
                     // backslash, not an invalid escape.
-                    JArray jsonObj = JArray.Parse(SettingObj.Replace("+\\.", "+\\\\."));
+                    JArray jsonObj = JArray.Parse(entry.Replace("+\\.", "+\\\\."));
                     if (jsonObj == null)
                     {
                         continue;
@@ -147,7 +147,7 @@ namespace POB2CNPOB.Util.Process
                 }
                 catch (Exception)
                 {
-                    Console.WriteLine("cnenmods="+SettingObj);
+                    Console.WriteLine("cnenmods="+entry);
                 }
             }
             if (retsour)
@@ -173,15 +173,15 @@ namespace POB2CNPOB.Util.Process
                 mod = mod.Replace("Replica ", "");
                 pre = "【仿品】";
             }
-            foreach (string SettingObj in enandcn)
+            foreach (string entry in enandcn)
             {
-                if (SettingObj == null || SettingObj.Trim().Length <= 0)
+                if (entry == null || entry.Trim().Length <= 0)
                 {
                     continue;
                 }
                 try
                 {
-                    JArray jsonObj = JArray.Parse(SettingObj.Replace("+\\.", "+\\\\."));
+                    JArray jsonObj = JArray.Parse(entry.Replace("+\\.", "+\\\\."));
                     if (jsonObj == null)
                     {
                         continue;
@@ -204,7 +204,7 @@ namespace POB2CNPOB.Util.Process
                 }
                 catch (Exception)
                 {
-                    Console.WriteLine("cnenmods="+ SettingObj);
+                    Console.WriteLine("cnenmods="+ entry);
                 }
             }
             if (retsour)
@@ -442,12 +442,12 @@ namespace POB2CNPOB.Util.Process
         {
             string ret = retsour ? enmod : "";
 
-            foreach (List<List<DicBean>> SettingObj in modsjsonlist)
+            foreach (List<List<DicBean>> entry in modsjsonlist)
             {
-                if (SettingObj.Count > 1)
+                if (entry.Count > 1)
                 {
-                    DicBean frist = SettingObj[0][0];
-                    DicBean second = SettingObj[1][0];
+                    DicBean frist = entry[0][0];
+                    DicBean second = entry[1][0];
                     if (istree && (second.formatString.StartsWith("该装备的") || second.formatString.StartsWith("该装备")))
                     {
                         continue;
@@ -468,7 +468,7 @@ namespace POB2CNPOB.Util.Process
                 }
                 else
                 {
-                    Console.WriteLine("字典错误：" + JsonConvert.SerializeObject(SettingObj));
+                    Console.WriteLine("字典错误：" + JsonConvert.SerializeObject(entry));
                 }
 
             }

@@ -16,9 +16,9 @@ namespace POB2CNPOB.Util.Process
         /// </summary>
         public static bool containEN(String enname)
         {
-            foreach (string SettingObj in AbyjewEn)
+            foreach (string jewelName in AbyjewEn)
             {
-                if (enname.ToLower().Equals(SettingObj.ToLower()))
+                if (enname.ToLower().Equals(jewelName.ToLower()))
                 {
                     return true;
                 }
@@ -34,9 +34,9 @@ namespace POB2CNPOB.Util.Process
         /// </summary>
         public static bool IsSupportAbyJew(String typeLine)
         {
-            foreach (string SettingObj in AbyjewEn)
+            foreach (string jewelName in AbyjewEn)
             {
-                if (typeLine.Contains(SettingObj))
+                if (typeLine.Contains(jewelName))
                 {
                     return true;
                 }
@@ -50,9 +50,9 @@ namespace POB2CNPOB.Util.Process
         public static string AbyTypeLine(String typeLine)
         {
             int index = 0;
-            foreach (string SettingObj in AbyjewEn)
+            foreach (string jewelName in AbyjewEn)
             {
-                if (typeLine.Contains(SettingObj))
+                if (typeLine.Contains(jewelName))
                 {
                     return AbyjewCn[index];
                 }
