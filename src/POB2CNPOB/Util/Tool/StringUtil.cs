@@ -330,9 +330,8 @@ namespace POB2CNPOB.Util.Tool
                     }
                 }
 
-                // Reads digits backwards from the end of the text before the anchor, e.g. "+25 to"
-                // yields "+25"? No: "+25" stops at non-numeric chars only, so signs and "." are
-                // kept.
+                // Reads numeric characters backwards from the end of the text before the anchor,
+                // so signs and "." are kept: "+25 to maximum Life" yields "+25".
                 for (int i = (tarstr.Length - 1); i >= 0; i--)
                 {
                     if (isNumericCh(tarstr.Substring(i, 1)) == false)
